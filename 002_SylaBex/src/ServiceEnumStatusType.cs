@@ -15,6 +15,7 @@ namespace SylaBex
     public enum StatusType
     {
         Normal, //原始
+        UnModify = Normal,
         New,
         Modify, //修改
         Delete

@@ -54,6 +54,7 @@ namespace SylaBex.AttendanceClassAccess
         {
             if (this.Contains(bindItem))
             {
+                bindItem.Status = StatusType.Delete;
             }
         }
 

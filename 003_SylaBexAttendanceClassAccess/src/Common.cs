@@ -46,7 +46,7 @@ namespace SylaBex.AttendanceClassAccess
                 str = System.Convert.ToBase64String(bytes);
                 #endregion
             }
-            req.SESSION_ID = GlobalValue.Instance.SessionId;
+            req.SESSION_ID = SylaBex.GlobalValue.Instance.SessionId;
             req.IO_ID = ioId;
             req.DATA_CONTENT = str;
             req.F_ID = funcid;
@@ -88,7 +88,7 @@ namespace SylaBex.AttendanceClassAccess
                 param = System.Convert.ToBase64String(bytes);
                 #endregion
             }
-            req.SESSION_ID = GlobalValue.Instance.SessionId;
+            req.SESSION_ID = SylaBex.GlobalValue.Instance.SessionId;
             req.IO_ID = ioId;
             req.DATA_CONTENT = param;
             req.F_ID = funcid;
@@ -266,12 +266,12 @@ namespace SylaBex.AttendanceClassAccess
                 {
                     // PSS requests need a "pssserver" entry; without it the call returns empty
                     // rather than failing.
-                    if (!GlobalValue.Instance.Datas.ContainsKey("pssserver"))
+                    if (!SylaBex.GlobalValue.Instance.Datas.ContainsKey("pssserver"))
                     {
                         return "";
                     }
                     ret = JsonConvert.SerializeObject(req);
-                    var client = new RestClient(String.Format("{0}rest/", GlobalValue.Instance.PssServer));
+                    var client = new RestClient(String.Format("{0}rest/", SylaBex.GlobalValue.Instance.PssServer));
                     // RestSharp timeout is in milliseconds, so 100000 is 100 seconds.
                     client.Timeout = 100000;
                     var postText = new RestRequest("genericrequest/dorequest", Method.POST);
@@ -288,7 +288,7 @@ namespace SylaBex.AttendanceClassAccess
             }
             catch (Exception ex)
             {
-                String error = GlobalValue.Instance.SchoolName + ":错误:" + ex.Message;
+                String error = SylaBex.GlobalValue.Instance.SchoolName + ":错误:" + ex.Message;
                 // WCF endpoint and communication failures become one network-interruption message;
                 // other exceptions are rethrown.
                 if (ex is System.ServiceModel.EndpointNotFoundException || ex is System.ServiceModel.CommunicationException)

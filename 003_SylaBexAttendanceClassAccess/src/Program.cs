@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using SylaBex.AttendanceClassAccess.View;
+using SylaBex.Attendance.Screen.View;
 
 namespace SylaBex.AttendanceClassAccess
 {

@@ -13,7 +13,7 @@ namespace SylaBex.AttendanceClassAccess
         /// <summary>
         /// OU_ID is read from GlobalValue when each request is constructed.
         /// </summary>
-        public string OU_ID = GlobalValue.Instance.OUID;
+        public string OU_ID = SylaBex.GlobalValue.Instance.OUID;
         public string SESSION_ID = "";
         public string F_ID = "";
         public string DATA_CONTENT = "";

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Dynamic;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 
 namespace SylaBex.AttendanceClassAccess
 {
@@ -230,7 +232,7 @@ namespace SylaBex.AttendanceClassAccess
         {
             this.rc_opt = "";
             this.rc_conds = new List<Object>();
-            object obj = JsonConvert.DeserializeObject(jsonStr);
+            object obj = JsonConvert.DeserializeObject<ExpandoObject>(jsonStr, new ExpandoObjectConverter());
             if (obj != null)
             {
                 Convert(obj, this);
@@ -253,8 +255,8 @@ namespace SylaBex.AttendanceClassAccess
             {
                 sqlConds = new SqlConds();
             }
-            // Expects a Dictionary of string to object, with RC_CONDS as a List of object.
-            Dictionary<string, object> dic = obj as Dictionary<string, object>;
+            // Expects a dictionary of string to object, with RC_CONDS as a List of object.
+            IDictionary<string, object> dic = obj as IDictionary<string, object>;
             if (dic.ContainsKey("RC_OPT"))
             {
                 sqlConds.SetRcOpt(dic["RC_OPT"].ToString());
@@ -268,7 +270,7 @@ namespace SylaBex.AttendanceClassAccess
                 foreach (var item in listObj)
                 {
 
-                    Dictionary<string, object> dicItem = item as Dictionary<string, object>;
+                    IDictionary<string, object> dicItem = item as IDictionary<string, object>;
                     // A leaf needs exactly three keys, and it reads LC_OPT, so a leaf without
                     // LC_OPT but with another third key throws here. A nested group needs exactly
                     // two keys. Any other shape is skipped.

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using SylaBex.Attendance.Screen.Common;
+using SylaBex.AttendanceClassAccess;
 using Microsoft.Win32;
 
 namespace SylaBex.Attendance.Screen.View {

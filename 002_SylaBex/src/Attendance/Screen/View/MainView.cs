@@ -169,7 +169,7 @@ namespace SylaBex.Attendance.Screen.View {
 
             var speechMessage = string.Format("{0}", name);
             SpeechQueue.Instance.Push(speechMessage);
-            LogMgr.Instance.Error("", string.Format("{0}消息到达", DateTime.Now.ToString()));
+            SylaBex.AttendanceClassAccess.LogMgr.Instance.Error("", string.Format("{0}消息到达", DateTime.Now.ToString()));
 
             DateTime? time = null;
             if (card.ContainsKey("Time")) {
