@@ -8,7 +8,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
-using System.Web;
 using System.Xml;
 using Newtonsoft.Json;
 using Formatting = Newtonsoft.Json.Formatting;
@@ -118,9 +117,8 @@ namespace NkService
                     {
                         body = reader.ReadToEnd();
                     }
-                    var form = HttpUtility.ParseQueryString(body, Utf8);
                     WriteLog("REST " + path);
-                    Send(ctx, 200, "application/json; charset=utf-8", DoRequest(form["requestContent"]));
+                    Send(ctx, 200, "application/json; charset=utf-8", DoRequest(FormField(body, "requestContent")));
                 }
                 else
                 {
@@ -138,6 +136,21 @@ namespace NkService
                 {
                 }
             }
+        }
+
+        /// <summary>
+        /// One field of a form body (application/x-www-form-urlencoded); System.Web is left out, since
+        /// loading it into a process makes Mono's WCF client read web.config instead of the app's config.
+        /// </summary>
+        private static string FormField(string body, string name)
+        {
+            foreach (var pair in body.Split('&'))
+            {
+                var parts = pair.Split(new[] { '=' }, 2);
+                if (Uri.UnescapeDataString(parts[0].Replace('+', ' ')) == name)
+                    return parts.Length > 1 ? Uri.UnescapeDataString(parts[1].Replace('+', ' ')) : "";
+            }
+            return null;
         }
 
         private void HandleSoap(HttpListenerContext ctx)

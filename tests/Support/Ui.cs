@@ -2,32 +2,69 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace SylaBex.Tests
 {
     /// <summary>
-    /// Runs a form on its own thread with a message loop, as Application.Run does in the program.
+    /// Shows a form on the one window thread of the test process, which runs a message loop as the
+    /// program's main thread does (Mono posts background work's completion to the first such thread).
     /// </summary>
     public sealed class Ui : IDisposable
     {
-        private readonly Thread thread;
+        private static readonly Control Loop = StartLoop();
 
         public Form Form { get; private set; }
 
         public Ui(Func<Form> create)
         {
             var shown = new ManualResetEvent(false);
-            thread = new Thread(() =>
+            Loop.Invoke((Action)(() =>
             {
                 Form = create();
                 Form.Shown += (s, e) => shown.Set();
-                Application.Run(Form);
+                Form.Show();
+            }));
+            Assert(shown.WaitOne(20000), "the window did not show");
+        }
+
+        private static Control StartLoop()
+        {
+            Control loop = null;
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                loop = new Control();
+                loop.CreateControl();
+                ready.Set();
+                Application.Run();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            Assert(shown.WaitOne(20000), "the window did not show");
+            ready.WaitOne();
+            return loop;
+        }
+
+        /// <summary>
+        /// Runs a call on the window thread without waiting for it (it may open a modal box).
+        /// </summary>
+        public static Task<T> Start<T>(Func<T> call)
+        {
+            var result = new TaskCompletionSource<T>();
+            Loop.BeginInvoke((Action)(() =>
+            {
+                try
+                {
+                    result.SetResult(call());
+                }
+                catch (Exception e)
+                {
+                    result.SetException(e);
+                }
+            }));
+            return result.Task;
         }
 
         public T Get<T>(Func<T> read)
@@ -50,7 +87,7 @@ namespace SylaBex.Tests
 
         public bool Closed
         {
-            get { return !thread.IsAlive; }
+            get { return Form.IsDisposed; }
         }
 
         public static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
@@ -85,17 +122,8 @@ namespace SylaBex.Tests
 
         public void Dispose()
         {
-            if (thread.IsAlive)
-            {
-                try
-                {
-                    Post(Form.Close);
-                }
-                catch (Exception)
-                {
-                }
-                thread.Join(5000);
-            }
+            if (!Form.IsDisposed)
+                Loop.Invoke((Action)Form.Close);
         }
 
         private static void Assert(bool condition, string message)
