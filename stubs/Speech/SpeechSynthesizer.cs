@@ -5,8 +5,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
-using System.IO;
-using System.Text;
 using System.Threading;
 
 namespace System.Speech.Synthesis
@@ -58,38 +56,7 @@ namespace System.Speech.Synthesis
 
         private static void Speak(string text)
         {
-            ProcessStartInfo startInfo = new ProcessStartInfo();
-            startInfo.FileName = "espeak-ng";
-            startInfo.Arguments = "-v cmn -b 1 --stdin";
-            startInfo.UseShellExecute = false;
-            startInfo.CreateNoWindow = true;
-            startInfo.RedirectStandardInput = true;
-            startInfo.RedirectStandardOutput = true;
-            startInfo.RedirectStandardError = true;
-
-            using (Process process = new Process())
-            {
-                process.StartInfo = startInfo;
-                // Messages (e.g. about a missing sound device) are read and dropped.
-                process.OutputDataReceived += (sender, e) => { };
-                process.ErrorDataReceived += (sender, e) => { };
-                process.Start();
-                process.BeginOutputReadLine();
-                process.BeginErrorReadLine();
-
-                byte[] bytes = new UTF8Encoding(false).GetBytes(text + "\n");
-                try
-                {
-                    Stream input = process.StandardInput.BaseStream;
-                    input.Write(bytes, 0, bytes.Length);
-                    input.Close();
-                }
-                catch (IOException)
-                {
-                    // The process ended without reading all of its input.
-                }
-                process.WaitForExit();
-            }
+            Espeak.Run("-v cmn -b 1 --stdin", text);
         }
     }
 }

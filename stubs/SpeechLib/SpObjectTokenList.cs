@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Speech.Synthesis;
 
 namespace SpeechLib
 {
@@ -46,17 +47,7 @@ namespace SpeechLib
             string listing;
             try
             {
-                ProcessStartInfo startInfo = new ProcessStartInfo();
-                startInfo.FileName = "espeak-ng";
-                startInfo.Arguments = "--voices=cmn";
-                startInfo.UseShellExecute = false;
-                startInfo.CreateNoWindow = true;
-                startInfo.RedirectStandardOutput = true;
-                using (Process process = Process.Start(startInfo))
-                {
-                    listing = process.StandardOutput.ReadToEnd();
-                    process.WaitForExit();
-                }
+                listing = Espeak.Run("--voices=cmn", null);
             }
             catch (Exception ex)
             {

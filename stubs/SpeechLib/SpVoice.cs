@@ -6,8 +6,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
-using System.IO;
-using System.Text;
+using System.Speech.Synthesis;
 using System.Threading;
 
 namespace SpeechLib
@@ -102,38 +101,7 @@ namespace SpeechLib
 
         private static void Run(Utterance utterance)
         {
-            ProcessStartInfo startInfo = new ProcessStartInfo();
-            startInfo.FileName = "espeak-ng";
-            startInfo.Arguments = "-v \"" + utterance.VoiceId.Replace("\"", string.Empty) + "\" -a " + utterance.Amplitude + " -b 1 --stdin";
-            startInfo.UseShellExecute = false;
-            startInfo.CreateNoWindow = true;
-            startInfo.RedirectStandardInput = true;
-            startInfo.RedirectStandardOutput = true;
-            startInfo.RedirectStandardError = true;
-
-            using (Process process = new Process())
-            {
-                process.StartInfo = startInfo;
-                // Messages (e.g. about a missing sound device) are read and dropped.
-                process.OutputDataReceived += (sender, e) => { };
-                process.ErrorDataReceived += (sender, e) => { };
-                process.Start();
-                process.BeginOutputReadLine();
-                process.BeginErrorReadLine();
-
-                byte[] bytes = new UTF8Encoding(false).GetBytes(utterance.Text + "\n");
-                try
-                {
-                    Stream input = process.StandardInput.BaseStream;
-                    input.Write(bytes, 0, bytes.Length);
-                    input.Close();
-                }
-                catch (IOException)
-                {
-                    // The process ended without reading all of its input.
-                }
-                process.WaitForExit();
-            }
+            Espeak.Run("-v \"" + utterance.VoiceId.Replace("\"", string.Empty) + "\" -a " + utterance.Amplitude + " -b 1 --stdin", utterance.Text);
         }
     }
 }

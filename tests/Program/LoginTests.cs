@@ -16,8 +16,11 @@ namespace SylaBex.Tests
     public class LoginTests : WithDataService
     {
         [Fact]
-        public void LoginWindowOpensReadOnlyWithoutLicence()
+        public void LoginWindowRegistersAutostartAndIsReadOnlyWithoutLicence()
         {
+            // Windows always has the Run key; Mono's registry starts empty. The entry is named after the program.
+            var run = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run");
+            run.DeleteValue("SylaBexAttendanceClassAccess", false);
             using (var ui = new Ui(() => new LoginView()))
             {
                 Assert.Equal("机器授权", ui.Find<LinkLabel>("btnRegister").Text);
@@ -25,6 +28,7 @@ namespace SylaBex.Tests
                 Assert.NotNull(ui.Find<Label>("label1"));
                 var address = ui.Find<TextBox>("txtAddress");
                 Assert.True(Ui.WaitFor(() => ui.Get(() => address.ReadOnly)));
+                Assert.Equal(Application.ExecutablePath, run.GetValue("SylaBexAttendanceClassAccess"));
             }
         }
 
