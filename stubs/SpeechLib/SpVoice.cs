@@ -4,8 +4,6 @@
 // Speak returns at once, any other Speak waits until its own text has been spoken. Compiled into
 // the program together with its own ISpeechObjectTokens.
 using System;
-using System.Collections.Concurrent;
-using System.Diagnostics;
 using System.Speech.Synthesis;
 using System.Threading;
 
@@ -13,17 +11,7 @@ namespace SpeechLib
 {
     public class SpVoice
     {
-        private class Utterance
-        {
-            public string Text;
-            public string VoiceId;
-            public int Amplitude;
-            public ManualResetEvent Done = new ManualResetEvent(false);
-        }
-
-        private readonly BlockingCollection<Utterance> queue = new BlockingCollection<Utterance>();
-        private readonly object workerLock = new object();
-        private Thread worker;
+        private readonly Espeak espeak = new Espeak();
         private int volume = 100;
         private int streamNumber;
 
@@ -60,48 +48,13 @@ namespace SpeechLib
         /// </summary>
         public int Speak(string Text, SpeechVoiceSpeakFlags Flags)
         {
-            Utterance utterance = new Utterance();
-            utterance.Text = Text ?? string.Empty;
-            utterance.VoiceId = Voice != null && !string.IsNullOrEmpty(Voice.Id) ? Voice.Id : "cmn";
-            utterance.Amplitude = volume;
-
-            lock (workerLock)
-            {
-                if (worker == null)
-                {
-                    worker = new Thread(Work);
-                    worker.Name = "SpVoice";
-                    worker.IsBackground = true;
-                    worker.Start();
-                }
-            }
+            string voiceId = Voice != null && !string.IsNullOrEmpty(Voice.Id) ? Voice.Id : "cmn";
             int number = Interlocked.Increment(ref streamNumber);
-            queue.Add(utterance);
+            WaitHandle done = espeak.Speak("-v \"" + voiceId.Replace("\"", string.Empty) + "\" -a " + volume + " -b 1 --stdin", Text ?? string.Empty);
 
             if ((Flags & SpeechVoiceSpeakFlags.SVSFlagsAsync) == 0)
-                utterance.Done.WaitOne();
+                done.WaitOne();
             return number;
-        }
-
-        private void Work()
-        {
-            foreach (Utterance utterance in queue.GetConsumingEnumerable())
-            {
-                try
-                {
-                    Run(utterance);
-                }
-                catch (Exception ex)
-                {
-                    Trace.WriteLine("espeak-ng failed: " + ex.Message);
-                }
-                utterance.Done.Set();
-            }
-        }
-
-        private static void Run(Utterance utterance)
-        {
-            Espeak.Run("-v \"" + utterance.VoiceId.Replace("\"", string.Empty) + "\" -a " + utterance.Amplitude + " -b 1 --stdin", utterance.Text);
         }
     }
 }

@@ -18,23 +18,23 @@ namespace SylaBex.Attendance.Screen.Controls
             picPhoto.Dock = DockStyle.Fill;
             picPhoto.SizeMode = PictureBoxSizeMode.Zoom;
 
-            lblName = new Label();
-            lblName.Dock = DockStyle.Bottom;
-            lblName.Height = 60;
-            lblName.Font = new Font("微软雅黑", 24F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
-            lblName.ForeColor = Color.White;
-            lblName.TextAlign = ContentAlignment.MiddleCenter;
-
-            lblClassName = new Label();
-            lblClassName.Dock = DockStyle.Bottom;
-            lblClassName.Height = 40;
-            lblClassName.Font = new Font("微软雅黑", 18F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-            lblClassName.ForeColor = Color.White;
-            lblClassName.TextAlign = ContentAlignment.MiddleCenter;
+            lblName = NewLabel(60, 24F, FontStyle.Bold);
+            lblClassName = NewLabel(40, 18F, FontStyle.Regular);
 
             Controls.Add(picPhoto);
             Controls.Add(lblName);
             Controls.Add(lblClassName);
+        }
+
+        private static Label NewLabel(int height, float fontSize, FontStyle fontStyle)
+        {
+            Label label = new Label();
+            label.Dock = DockStyle.Bottom;
+            label.Height = height;
+            label.Font = new Font("微软雅黑", fontSize, fontStyle, GraphicsUnit.Point, ((byte)(134)));
+            label.ForeColor = Color.White;
+            label.TextAlign = ContentAlignment.MiddleCenter;
+            return label;
         }
 
         /// <summary>
