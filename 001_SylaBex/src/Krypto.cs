@@ -20,7 +20,7 @@ namespace SylaBex
 
         //公开属性
         //返回加密方法
-        SymmetricAlgorithm cryptoservice;
+        SymmetricAlgorithm cryptoservice = new RijndaelManaged();
 
         //对字符串加密转成base64格式，可用于xml中配置文件中加密
         bool base64 = false;
@@ -268,6 +268,15 @@ namespace SylaBex
             }
         }
 
+        //密文与字符串互转的编码：base64为纯ASCII，否则一个字节对应一个字符，不丢数据
+        private Encoding CipherEncoding
+        {
+            get
+            {
+                return base64 ? Encoding.Default : Encoding.GetEncoding("iso-8859-1");
+            }
+        }
+
 
         //创建一个共享密钥的密钥和VI
         private void CreateKeyAndIV()
@@ -345,6 +354,7 @@ namespace SylaBex
             catch (Exception e)
             {
                 errormsg = e.Message;
+                throw;
             }
         }
 
@@ -477,6 +487,7 @@ namespace SylaBex
             catch (Exception e)
             {
                 errormsg = e.Message;
+                return false;
             }
             return true;
         }
@@ -505,7 +516,7 @@ namespace SylaBex
                 catch
                 { }
             }
-            return true;
+            return false;
         }
         //对字符串进行加密
         public string EncryptStringToString(string StringIn, string Key, bool Base64, bool Verify, KryptoSymmetricProviderEnum SelectedProvider)
@@ -540,7 +551,7 @@ namespace SylaBex
                 byte[] tmpdata = System.Text.Encoding.Default.GetBytes(source);
                 MemoryStream tmpstream = new MemoryStream(tmpdata, 0, tmpdata.Length);
                 CryptoStream cs = Encrypting(tmpstream);
-                StreamReader streamread = new StreamReader(cs, System.Text.Encoding.Default);
+                StreamReader streamread = new StreamReader(cs, CipherEncoding, false);
 
                 encryptedstring = streamread.ReadToEnd();		//读到结尾返回	
 
@@ -588,7 +599,7 @@ namespace SylaBex
 
                 decryptedstring = null;
                 success = false;
-                byte[] tmpdata = System.Text.Encoding.Default.GetBytes(source);
+                byte[] tmpdata = CipherEncoding.GetBytes(source);
                 MemoryStream tmpstream = new MemoryStream(tmpdata, 0, tmpdata.Length);
                 CryptoStream cs = Decrypting(tmpstream);
                 StreamReader streamread = new StreamReader(cs, System.Text.Encoding.Default);
@@ -699,7 +710,7 @@ namespace SylaBex
             {
                 success = false;
                 streamin = new FileStream(filenamein, FileMode.Open, FileAccess.Read);
-                StreamReader fs = new StreamReader(streamin, System.Text.Encoding.Default);
+                StreamReader fs = new StreamReader(streamin, CipherEncoding, false);
                 source = fs.ReadToEnd();
                 DecryptStringToString();
                 if (verify)

@@ -68,8 +68,8 @@ namespace SylaBex
         /// </summary>
         public static long Round(decimal val)
         {
-            // Math.Round on decimal rounds halves to even: 2.5 gives 2 and 3.5 gives 4.
-            return (long)Math.Round(val);
+            // Halves round away from zero: 2.5 gives 3 and -2.5 gives -3.
+            return (long)Math.Round(val, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
@@ -77,8 +77,8 @@ namespace SylaBex
         /// </summary>
         public static long RoundCeiling(decimal val)
         {
-            // Shifts up by half before rounding, so 1.2 becomes 1.7 and rounds to 2.
-            return (long)Math.Round(val + 0.5M);
+            // Rounds up to the next whole number: 1.2 gives 2 and 1 stays 1.
+            return (long)Math.Ceiling(val);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace SylaBex
         /// </summary>
         public static long RoundFloor(decimal val)
         {
-            return (long)Math.Round(val - 0.5M);
+            return (long)Math.Floor(val);
         }
 
         /// <summary>

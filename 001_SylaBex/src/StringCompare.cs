@@ -37,7 +37,7 @@ namespace SylaBex
                outValue = string.Compare(str1, str2, _ignoreCase);
 
             if (outValue != 0 && !_isASC)
-                outValue = (outValue == -1) ? 1 : -1;
+                outValue = (outValue < 0) ? 1 : -1;
 
             return outValue;
         }

@@ -151,9 +151,9 @@ namespace SylaBex
 
                 return Encoding.Default.GetString(stream.ToArray());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return "请检查密文是否正确！";
+                throw new Exception("请检查密文是否正确！", ex);
             }
         }
         /// <summary>

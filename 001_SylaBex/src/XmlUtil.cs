@@ -506,7 +506,8 @@ namespace SylaBex
                 // Unescaping is plain replacement, done only when some & is present.
                 if (result.IndexOf("&") >= 0)
                 {
-                    for (int i = 0; i < xmlChar.Length; i++)
+                    // &amp; (index 0) goes last, so the & it gives back starts no entity anew.
+                    for (int i = xmlChar.Length - 1; i >= 0; i--)
                     {
                         result = result.Replace(xmlChar[i], strChar[i]);
                     }
@@ -557,10 +558,12 @@ namespace SylaBex
                 // the tag.
                 posEnd = xml.IndexOf(">", pos + prefix.Length + 2);
                 if (posEnd < pos) return xml;
+                string before = xml;
                 xml = RemoveStringNode(xml, xml.Substring(pos + 1, posEnd - pos - 1));
                 // Searching again from pos finds the next such tag, since text before pos is
-                // unchanged by the removal.
-                pos = xml.IndexOf("<" + prefix + XmlFlagSeparator, pos);
+                // unchanged by the removal; a tag that could not be removed (self-closing, with
+                // attributes or unclosed) is passed over.
+                pos = xml.IndexOf("<" + prefix + XmlFlagSeparator, xml == before ? posEnd : pos);
             }
             return xml;
         }

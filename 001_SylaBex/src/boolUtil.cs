@@ -25,7 +25,7 @@ namespace SylaBex
             }
             catch
             {
-                return BoolUtil.Parse(NumericUtil.Parse(value,0));
+                return BoolUtil.Parse(NumericUtil.Parse(value,defaultValue ? 1 : 0));
             }
         }
 		

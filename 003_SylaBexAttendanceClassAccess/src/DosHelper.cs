@@ -21,8 +21,8 @@ namespace SylaBex.AttendanceClassAccess
                 startInfo.Arguments = "/C " + dosCommand;//“/C”表示执行完命令后马上退出
                 startInfo.UseShellExecute = false;//不使用系统外壳程序启动
                 startInfo.RedirectStandardInput = false;//不重定向输入
-                // Output is redirected but never read, so a command writing more than the pipe
-                // buffer can block until the wait times out.
+                // Output is redirected and drained in the background, so a command writing more
+                // than the pipe buffer does not block.
                 startInfo.RedirectStandardOutput = true; //重定向输出
                 startInfo.CreateNoWindow = true;//不创建窗口
                 startInfo.WorkingDirectory = Environment.SystemDirectory;
@@ -31,6 +31,7 @@ namespace SylaBex.AttendanceClassAccess
                 {
                     if (process.Start())//开始进程
                     {
+                        process.BeginOutputReadLine();
                         if (milliseconds == 0)
                         {
                             process.WaitForExit();//这里无限等待进程结束

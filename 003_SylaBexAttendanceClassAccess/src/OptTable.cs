@@ -61,9 +61,7 @@ namespace SylaBex.AttendanceClassAccess
             {
                 this.col = col;
             }
-            else if (this.col != col 
-                && !this.col.Contains("," + col)
-                && !this.col.Contains(col+ ","))
+            else if (!("," + this.col + ",").Contains("," + col + ","))
             {
                 this.col = string.Format("{0},{1}",this.col, col);
             }

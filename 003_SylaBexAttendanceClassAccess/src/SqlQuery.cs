@@ -271,15 +271,16 @@ namespace SylaBex.AttendanceClassAccess
                 {
 
                     IDictionary<string, object> dicItem = item as IDictionary<string, object>;
-                    // A leaf needs exactly three keys, and it reads LC_OPT, so a leaf without
-                    // LC_OPT but with another third key throws here. A nested group needs exactly
-                    // two keys. Any other shape is skipped.
-                    if (dicItem.Count == 3
+                    // A leaf has the keys FN, LC_OPT and VAL, and DATATYPE when it was serialized
+                    // from a SqlCond. A nested group needs exactly two keys. Any other shape is
+                    // skipped.
+                    if (dicItem.Count == (dicItem.ContainsKey("DATATYPE") ? 4 : 3)
                         && dicItem.ContainsKey("FN")
+                        && dicItem.ContainsKey("LC_OPT")
                         && dicItem.ContainsKey("VAL")
                         )
                     {
-                        sqlConds.Add(dicItem["FN"].ToString(), dicItem["LC_OPT"].ToString(), dicItem["VAL"]);
+                        sqlConds.Add(dicItem["FN"].ToString(), dicItem["LC_OPT"].ToString(), dicItem["VAL"], dicItem.ContainsKey("DATATYPE") ? dicItem["DATATYPE"] as string : null);
                     }
                     else if (dicItem.Count == 2
                         && dicItem.ContainsKey("RC_OPT")

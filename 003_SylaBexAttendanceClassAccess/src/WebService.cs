@@ -278,9 +278,10 @@ namespace SylaBex.AttendanceClassAccess
             string rt = Common.GetWebServiceStr("", "2023", sqlStr, serviceType);
 
             QueryData result = Newtonsoft.Json.JsonConvert.DeserializeObject<QueryData>(rt);
-            // Throws if the reply is empty or has no PAGE_CONTENT, because both are used without a
-            // null check.
-            result.PAGE_CONTENT.CheckColumns();
+            // Throws if the reply is empty; a reply without PAGE_CONTENT keeps it null, which
+            // callers check for.
+            if (result.PAGE_CONTENT != null)
+                result.PAGE_CONTENT.CheckColumns();
             return result;
         }
 

@@ -45,9 +45,32 @@ namespace SylaBex.Tests
         }
 
         [Fact]
+        public void Krypto_WithoutBase64RoundTripsAsStringAndFile()
+        {
+            var k = new Krypto();
+            string enc = k.EncryptStringToString(Text, "secret", false, true, P.Rijndael);
+            Assert.True(k.Success, k.ErrorMsg);
+            Assert.Equal(Text, new Krypto().DecryptStringToString(enc, "secret", false, false, P.Rijndael));
+
+            string file = Path.GetTempFileName();
+            try
+            {
+                new Krypto().EncryptStringToFile(Text, file, "secret", false, false, P.Rijndael);
+                Assert.Equal(Text, new Krypto().DecryptFileToString(file, "secret", false, false, P.Rijndael));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void Krypto_MatchesAesCbcWithPaddedKeyAsIV()
         {
             Assert.Equal("6/2wbQaLhWJxrp2PcUtuvg==", new Krypto().EncryptStringToString("abc", "secret", true, false, P.Rijndael));
+            var k = new Krypto { Source = "abc", Key = "secret", Base64 = true };
+            k.EncryptStringToString();
+            Assert.Equal("6/2wbQaLhWJxrp2PcUtuvg==", k.EncryptedString);
         }
 
         [Fact]
@@ -58,6 +81,13 @@ namespace SylaBex.Tests
             Assert.Null(k.DecryptStringToString(enc, "other-key", true, false, P.Rijndael));
             Assert.False(k.Success);
             Assert.False(string.IsNullOrEmpty(k.ErrorMsg));
+
+            foreach (string badKey in new[] { "密钥", null })
+            {
+                var bad = new Krypto();
+                Assert.Null(bad.EncryptStringToString(Text, badKey, true, false, P.Rijndael));
+                Assert.False(string.IsNullOrEmpty(bad.ErrorMsg));
+            }
         }
 
         [Fact]
@@ -71,9 +101,10 @@ namespace SylaBex.Tests
         }
 
         [Fact]
-        public void StringTool_BadCipherGivesErrorText()
+        public void StringTool_BadCipherThrowsWithErrorText()
         {
-            Assert.Equal("请检查密文是否正确！", StringTool.TripleDESDecrypt64("not base64!"));
+            var ex = Assert.Throws<System.Exception>(() => StringTool.TripleDESDecrypt64("not base64!"));
+            Assert.Equal("请检查密文是否正确！", ex.Message);
         }
     }
 }

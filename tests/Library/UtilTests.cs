@@ -79,9 +79,11 @@ namespace SylaBex.Tests
         [Fact]
         public void LongUtil_Rounding()
         {
-            Assert.Equal(2, LongUtil.Round(2.5m));
+            Assert.Equal(3, LongUtil.Round(2.5m));
             Assert.Equal(2, LongUtil.RoundCeiling(1.2m));
+            Assert.Equal(1, LongUtil.RoundCeiling(1m));
             Assert.Equal(1, LongUtil.RoundFloor(1.8m));
+            Assert.Equal(3, LongUtil.RoundFloor(3m));
         }
 
         [Fact]
@@ -113,9 +115,11 @@ namespace SylaBex.Tests
         [InlineData("True", true)]
         [InlineData("2", true)]
         [InlineData("abc", false)]
-        public void BoolUtil_ParseStringThenNumber(string s, bool expected)
+        [InlineData("abc", true, true)]
+        [InlineData("0", false, true)]
+        public void BoolUtil_ParseStringThenNumber(string s, bool expected, bool defaultValue = false)
         {
-            Assert.Equal(expected, BoolUtil.Parse(s));
+            Assert.Equal(expected, BoolUtil.Parse(s, defaultValue));
         }
 
         [Theory]

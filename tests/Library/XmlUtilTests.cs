@@ -68,5 +68,14 @@ namespace SylaBex.Tests
         {
             Assert.Equal(expected, XmlUtil.RemoveStringNode(xml, "a"));
         }
+
+        [Fact]
+        public void RemoveStringNodeByPrefix_PassesOverNodesItCannotRemove()
+        {
+            var run = System.Threading.Tasks.Task.Run(() =>
+                XmlUtil.RemoveStringNodeByPrefix("<Country-CN>v</Country-CN><Country-US/><Country-JP>w</Country-JP>", "Country"));
+            Assert.True(run.Wait(5000), "the removal did not end");
+            Assert.Equal("<Country-US/>", run.Result);
+        }
     }
 }

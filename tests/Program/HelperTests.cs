@@ -84,6 +84,10 @@ namespace SylaBex.Tests
             DosHelper.ExecuteDos("echo hi > " + file, 0);
             Assert.Equal("hi", File.ReadAllText(file).Trim());
 
+            File.Delete(file);
+            DosHelper.ExecuteDos("seq 1 100000 && echo done > " + file, 20000);
+            Assert.Equal("done", File.ReadAllText(file).Trim());
+
             var started = DateTime.Now;
             DosHelper.ExecuteDos("sleep 5", 300);
             Assert.True(DateTime.Now - started < TimeSpan.FromSeconds(3));

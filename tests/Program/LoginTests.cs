@@ -61,6 +61,22 @@ namespace SylaBex.Tests
         }
 
         [Fact]
+        public void LoginThatCannotSaveTheAddressSaysSoAndStays()
+        {
+            SylaBex.GlobalValue.Instance.AttAddress = "127.0.0.1";
+            Service.Stop();
+            using (var ui = new Ui(() => new LoginView()))
+            {
+                ui.Get(() => ui.Find<TextBox>("txtAddress").Text = "127.0.0.4");
+                ui.Post(ui.Find<Button>("btnLogin").PerformClick);
+                Assert.Contains("操作失败", Ui.AnswerMessageBox());
+                Assert.False(ui.Closed);
+                Assert.True(Ui.WaitFor(() => ui.Get(() => ui.Find<Button>("btnLogin").Enabled)));
+            }
+            Assert.Equal("127.0.0.1", SylaBex.GlobalValue.Instance.AttAddress);
+        }
+
+        [Fact]
         public void MachineAuthorizationPromptsForACodeAndIsRefused()
         {
             using (var ui = new Ui(() => new LoginView()))

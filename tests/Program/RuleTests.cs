@@ -36,6 +36,12 @@ namespace SylaBex.Tests
             var table = new OptTableList("T", list).Single();
             Assert.Equal(new[] { "Modify", "Delete" }, table.RDS.Select(r => r.OT));
             Assert.Equal("22", table.RDS[0].RD["id"]);
+
+            table.AddCol("gc_id");
+            table.AddCol("name");
+            table.AddCol("id");
+            table.AddCol("gc_id");
+            Assert.Equal("gc_id,name,id", table.COL);
         }
 
         [Fact]
@@ -63,6 +69,12 @@ namespace SylaBex.Tests
             var group = (SqlConds)conds.RC_CONDS[1];
             Assert.Equal("and", group.RC_OPT);
             Assert.Equal("b", ((SqlCond)group.RC_CONDS.Single()).FN);
+
+            var typed = new SqlConds("and", "c", ">", 2);
+            typed.Add("d", "<", 5, "int");
+            var copy = new SqlConds(Newtonsoft.Json.JsonConvert.SerializeObject(typed));
+            Assert.Equal(new[] { "c", "d" }, copy.RC_CONDS.Cast<SqlCond>().Select(c => c.FN));
+            Assert.Equal("int", ((SqlCond)copy.RC_CONDS[1]).DATATYPE);
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace SylaBex.CustomControl
             CreateControl();
 
             // isShowImage still holds its field default here, so the panel is always built;
-            // setting IsShowImage later changes only the painting.
+            // setting IsShowImage later shows or hides it.
             if (isShowImage)
             {
                 Panel panel_Load = new Panel();
@@ -93,14 +93,15 @@ namespace SylaBex.CustomControl
                 brush = new SolidBrush(this.BackColor);
             }
 
-            // Paint handlers run inside this call, so anything they draw is covered by the fill
-            // below.
-            base.OnPaint(e);
-
             float width = this.Size.Width;
             float height = this.Size.Height;
             e.Graphics.DrawRectangle(pen, 0, 0, width, height);
             e.Graphics.FillRectangle(brush, 0, 0, width, height);
+            pen.Dispose();
+            brush.Dispose();
+
+            // Paint handlers run inside this call, so they draw over the fill above.
+            base.OnPaint(e);
         }
 
         /// <summary>
@@ -128,6 +129,7 @@ namespace SylaBex.CustomControl
             set
             {
                 this.isShowImage = value;
+                this.Controls["panel_load"].Visible = value;
                 this.Invalidate();
             }
         }

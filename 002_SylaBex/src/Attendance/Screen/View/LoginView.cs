@@ -138,6 +138,7 @@ namespace SylaBex.Attendance.Screen.View {
                             lblTime.Visible = true;
                         });
 
+                        times = 10;
                         tmr.Enabled = true;
                         tmr.Start();
                     }
@@ -185,6 +186,7 @@ namespace SylaBex.Attendance.Screen.View {
                 MessageBox.Show("请输入正确的IP地址");
             } else {
                 var saveAddress = new SaveAttAddressDelegate(this.SaveAttAddress);
+                tmr.Stop();
                 btnLogin.Text = "登陆中...";
                 btnLogin.Enabled = false;
                 IAsyncResult iar = saveAddress.BeginInvoke(address, new AsyncCallback(this.OnSaveAttAddressComplete), saveAddress);
@@ -202,7 +204,12 @@ namespace SylaBex.Attendance.Screen.View {
             }
 
             SaveAttAddressDelegate d = (SaveAttAddressDelegate)iar.AsyncState;
-            d.EndInvoke(iar);
+            if (!d.EndInvoke(iar)) {
+                this.InvokeRequire(() => {
+                    MessageBox.Show("操作失败，请稍后再试！");
+                });
+                return;
+            }
 
             GlobalValue.Instance.AttAddress = txtAddress.Text.Trim();
 

@@ -65,6 +65,8 @@ namespace SylaBex.Attendance.Screen.View {
 
         private void MainView_FormClosing(object sender, FormClosingEventArgs e) {
             shutdownWorkerThreads = true;
+            CreditCardHandler.OnDataArrival -= CreditCardHandler_OnDataArrival;
+            DeviceInfoHandler.OnDataArrival -= DeviceInfoHandler_OnDataArrival;
         }
 
         private static void ConnectionKeepAliveWorker() {
@@ -96,6 +98,8 @@ namespace SylaBex.Attendance.Screen.View {
 
                 workedThreadSignal.WaitOne(1000);
             }
+            if (isAvailable)
+                conn.CloseConnection(false, 0);
         }
 
 
