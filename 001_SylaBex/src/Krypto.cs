@@ -911,10 +911,10 @@ namespace SylaBex
             try
             {
                 success = false;
-                CryptoStream cryptosrream1 = Encrypting(streamin);
+                CryptoStream cs = Encrypting(streamin);
                 streamout = new FileStream(filenameout, FileMode.OpenOrCreate, FileAccess.Write);
                 streamout.SetLength(0);
-                WriteToStream(ref cryptosrream1, ref streamout, streamin.Length);
+                WriteToStream(ref cs, ref streamout, streamin.Length);
                 streamout.Flush();
                 try
                 {

@@ -22,7 +22,7 @@ namespace SylaBex.AttendanceClassAccess
         /// 弹出警告提示框
         /// </summary>
         /// <param name="val">信息</param>
-        public static void Ware(string val)
+        public static void Warn(string val)
         {
             KryptonMessageBox.Show(val, "警告信息", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }

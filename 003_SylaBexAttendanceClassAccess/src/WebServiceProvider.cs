@@ -23,7 +23,7 @@ namespace SylaBex.AttendanceClassAccess
        /// 获取考勤服务IP
        /// </summary>
        /// <returns></returns>
-       public static BindList GetAttanceServerAddress()
+       public static BindList GetAttendanceServerAddress()
        {
            SqlConds sqlConds = new SqlConds();
            // Reads GlobalParam rows whose key matches the server address parameter. The caller

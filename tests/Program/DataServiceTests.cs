@@ -29,7 +29,7 @@ namespace SylaBex.Tests
         public void AddressAndResourceServerAreReadFromGlobalParam()
         {
             var login = new LoginPresenter(null);
-            Assert.Equal("127.0.0.1", WebServiceProvider.GetAttanceServerAddress().Single()["param_value"]);
+            Assert.Equal("127.0.0.1", WebServiceProvider.GetAttendanceServerAddress().Single()["param_value"]);
             Assert.Equal("127.0.0.1", login.GetAttAddress()["param_value"]);
             Assert.Equal("127.0.0.1", new MainPresenter(null).GetAttAddress().Single()["param_value"]);
             Assert.Equal("http://127.0.0.1:8733/resource/", login.GetResourceServer()["param_value"]);

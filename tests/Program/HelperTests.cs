@@ -56,7 +56,7 @@ namespace SylaBex.Tests
                 Assert.True(task.Wait(5000));
             };
             shows(() => MessageDialog.Info("i"), "提示信息|i");
-            shows(() => MessageDialog.Ware("w"), "警告信息|w");
+            shows(() => MessageDialog.Warn("w"), "警告信息|w");
             shows(() => MessageDialog.Error("e"), "错误信息|e");
             shows(() => MessageDialog.Error("登陆", "e"), "错误信息[登陆]|e");
 

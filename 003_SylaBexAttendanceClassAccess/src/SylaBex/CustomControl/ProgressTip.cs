@@ -51,14 +51,14 @@ namespace SylaBex.CustomControl
                 pictureBox_Loading.Location = new Point(12, 5);
                 pictureBox_Loading.Size = new Size(190, 14);
                 pictureBox_Loading.SizeMode = PictureBoxSizeMode.AutoSize;
-                KryptonLabel lable = new KryptonLabel();
-                lable.Location = new Point(50, 21 + 1);
-                lable.Name = "lableload";
-                lable.Size = new Size(110, 20);
-                lable.Values.Text  = "拼命加载数据......"; 
+                KryptonLabel label = new KryptonLabel();
+                label.Location = new Point(50, 21 + 1);
+                label.Name = "lableload";
+                label.Size = new Size(110, 20);
+                label.Values.Text  = "拼命加载数据......"; 
 
                 panel_Load.Controls.Add(pictureBox_Loading);
-                panel_Load.Controls.Add(lable);                
+                panel_Load.Controls.Add(label);                
                 // With no anchor, the panel moves by half of each parent size change, which keeps
                 // it centred on resize.
                 panel_Load.Anchor = AnchorStyles.None;

@@ -15,7 +15,7 @@ namespace SylaBex.Attendance.Screen.View {
         /// <summary>
         /// 在异步线程中加载考勤服务地址的工作线程
         /// </summary>
-        private static Thread loadAttanceAddressWorker;
+        private static Thread loadAttendanceAddressWorker;
 
         /// <summary>
         /// 自动登陆倒计时
@@ -78,7 +78,7 @@ namespace SylaBex.Attendance.Screen.View {
                 frm.ShowDialog();
 
                 // 加载考勤服务地址
-                LoadAttanceAddress();
+                LoadAttendanceAddress();
             } catch (Exception) {
                 MessageBox.Show("操作失败，请稍后再试！");
             }
@@ -87,19 +87,19 @@ namespace SylaBex.Attendance.Screen.View {
         /// <summary>
         /// 在异步线程中加载考勤服务地址
         /// </summary>
-        private void LoadAttanceAddress() {
-            if (loadAttanceAddressWorker == null || loadAttanceAddressWorker.ThreadState == ThreadState.Stopped) {
-                loadAttanceAddressWorker = new Thread(this.LoadAttanceInfo);
-                loadAttanceAddressWorker.IsBackground = true;
-                loadAttanceAddressWorker.Name = "LoadAttanceAddressAsync";
-                loadAttanceAddressWorker.Start();
+        private void LoadAttendanceAddress() {
+            if (loadAttendanceAddressWorker == null || loadAttendanceAddressWorker.ThreadState == ThreadState.Stopped) {
+                loadAttendanceAddressWorker = new Thread(this.LoadAttendanceInfo);
+                loadAttendanceAddressWorker.IsBackground = true;
+                loadAttendanceAddressWorker.Name = "LoadAttendanceAddressAsync";
+                loadAttendanceAddressWorker.Start();
             }
         }
 
         /// <summary>
         /// 加载考勤服务地址
         /// </summary>
-        private void LoadAttanceInfo() {
+        private void LoadAttendanceInfo() {
             var license = RegisterHelper.GetRegisterLicense(true);
 
             if (string.IsNullOrEmpty(license)) {
@@ -122,7 +122,7 @@ namespace SylaBex.Attendance.Screen.View {
 
                 BindList attList = null;
                 try {
-                    attList = WebServiceProvider.GetAttanceServerAddress();
+                    attList = WebServiceProvider.GetAttendanceServerAddress();
                 } catch (Exception) {
                 }
 
@@ -160,7 +160,7 @@ namespace SylaBex.Attendance.Screen.View {
             }
 
             // 加载考勤服务地址
-            LoadAttanceAddress();
+            LoadAttendanceAddress();
         }
 
         private void checkForUpdate() {

@@ -13,9 +13,9 @@ namespace SylaBex.Attendance.Screen.View {
         private static Thread connectionKeepAliveWorker;
         private static Thread dateTimeWorker;
         private static Thread speechWorker;
-        private static ManualResetEvent workedThreadSignal = new ManualResetEvent(false);
-        private static ManualResetEvent dateTimeThreadSingal = new ManualResetEvent(false);
-        private static ManualResetEvent speechThreadSingal = new ManualResetEvent(false);
+        private static ManualResetEvent connectionThreadSignal = new ManualResetEvent(false);
+        private static ManualResetEvent dateTimeThreadSignal = new ManualResetEvent(false);
+        private static ManualResetEvent speechThreadSignal = new ManualResetEvent(false);
         private static bool shutdownWorkerThreads = false;
 
         public MainView() {
@@ -96,7 +96,7 @@ namespace SylaBex.Attendance.Screen.View {
                     return;
                 }
 
-                workedThreadSignal.WaitOne(1000);
+                connectionThreadSignal.WaitOne(1000);
             }
             if (isAvailable)
                 conn.CloseConnection(false, 0);
@@ -108,7 +108,7 @@ namespace SylaBex.Attendance.Screen.View {
                 lblDateTime.InvokeRequire(() => {
                     lblDateTime.Text = DateTime.Now.ToString("yyyy-MM-dd  HH:mm:ss");
                 });
-                dateTimeThreadSingal.WaitOne(500);
+                dateTimeThreadSignal.WaitOne(500);
             }
         }
 
@@ -121,9 +121,9 @@ namespace SylaBex.Attendance.Screen.View {
                     SpeechVoice.Instance.Speak(msg);
                     Debug.WriteLine(string.Format("{0}播放完成", DateTime.Now.ToString()));
 
-                    speechThreadSingal.WaitOne(msg.Length * 700);
+                    speechThreadSignal.WaitOne(msg.Length * 700);
                 } else {
-                    speechThreadSingal.WaitOne(5);
+                    speechThreadSignal.WaitOne(5);
                 }
             }
         }
@@ -183,11 +183,11 @@ namespace SylaBex.Attendance.Screen.View {
             // 通过设备编号找到相应的控件, 并将其属性重新赋值
             var control = layDevice.GetControlFromPosition(displayIndex, 0);
             if (control is Controls.DeviceControl) {
-                var tmp = control as Controls.DeviceControl;
-                tmp.InvokeRequire(() => {
-                    tmp.DisplayText = speechMessage;
-                    tmp.DisplayClassName = className;
-                    tmp.DisplayPhoto = photo;
+                var deviceControl = control as Controls.DeviceControl;
+                deviceControl.InvokeRequire(() => {
+                    deviceControl.DisplayText = speechMessage;
+                    deviceControl.DisplayClassName = className;
+                    deviceControl.DisplayPhoto = photo;
                 });
             }
         }
