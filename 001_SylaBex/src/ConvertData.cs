@@ -100,7 +100,7 @@ namespace SylaBex
             {
                 return ConvertData.CDecimal(input.ToString());
             }
-            return (decimal)0;
+            return 0;
         }
 
         public static decimal CDecimal(string input)

@@ -450,7 +450,6 @@ namespace SylaBex
 
                 int oldsize;
                 int newsize;
-                int offset = 0;
                 int buffsize = 1024;
                 int i;
                 byte[] oldbuff = new byte[buffsize];

@@ -45,11 +45,9 @@ namespace SylaBex
         /// </summary>
         public static string ConvertToBit(long val)
         {
-            string result = "";
             // The sign is dropped, and the digits come out lowest bit first to match ConvertBit: 6
             // gives "011"; long.MinValue makes Math.Abs throw OverflowException.
-            result = convert(Math.Abs(val) * 2);
-            return result;
+            return convert(Math.Abs(val) * 2);
         }
 
         private static string convert(long val)

@@ -66,11 +66,6 @@ namespace SylaBex.AttendanceClassAccess
             if (json["DATA_TYPE"].ToString() == "EXCEPTION")
             {
                 var excep = serializer.Deserialize<Dictionary<string, object>>(result);
-                var cause = "";
-                if (excep.ContainsKey("CAUSE"))
-                {
-                    cause = " 错误原因:" + Convert.ToString(excep["CAUSE"]);
-                }
                 // A server exception reply becomes an Exception carrying its MESSAGE; the reply
                 // must contain MESSAGE or a KeyNotFoundException is thrown.
                 throw new Exception(Convert.ToString(excep["MESSAGE"]));
@@ -116,11 +111,6 @@ namespace SylaBex.AttendanceClassAccess
             {
                 var serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
                 var excep = serializer.Deserialize<Dictionary<string, object>>(result);
-                var cause = "";
-                if (excep.ContainsKey("CAUSE"))
-                {
-                    cause = " 错误原因:" + Convert.ToString(excep["CAUSE"]);
-                }
                 throw new Exception(Convert.ToString(excep["MESSAGE"]));
             }
             return result;
@@ -288,7 +278,6 @@ namespace SylaBex.AttendanceClassAccess
             }
             catch (Exception ex)
             {
-                String error = SylaBex.GlobalValue.Instance.SchoolName + ":错误:" + ex.Message;
                 // WCF endpoint and communication failures become one network-interruption message;
                 // other exceptions are rethrown.
                 if (ex is System.ServiceModel.EndpointNotFoundException || ex is System.ServiceModel.CommunicationException)

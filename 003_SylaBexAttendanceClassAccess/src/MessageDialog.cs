@@ -33,8 +33,7 @@ namespace SylaBex.AttendanceClassAccess
         public static DialogResult Question(string val)
         {
             // OK and Cancel only; callers compare the result with DialogResult.OK.
-            DialogResult dr = KryptonMessageBox.Show(val, "确认信息", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-            return dr;
+            return KryptonMessageBox.Show(val, "确认信息", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
         }
         /// <summary>
         /// 弹出错误提示框

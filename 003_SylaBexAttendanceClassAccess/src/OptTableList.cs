@@ -121,8 +121,7 @@ namespace SylaBex.AttendanceClassAccess
 
         public String ToJsonString()
         {
-            var str = JsonConvert.SerializeObject(this);
-            return str;
+            return JsonConvert.SerializeObject(this);
         }
     }
 }

@@ -22,11 +22,8 @@ namespace SylaBex.AttendanceClassAccess
             {
                 init();
             }
-            //speak传入的参数
-            object Param_flag = SpeechVoiceSpeakFlags.SVSFlagsAsync;
             //语音读出文本
-            voice.Speak(str, (SpeechVoiceSpeakFlags)Param_flag);
-            return;
+            voice.Speak(str, SpeechVoiceSpeakFlags.SVSFlagsAsync);
         }
 
         //语音控件初始化

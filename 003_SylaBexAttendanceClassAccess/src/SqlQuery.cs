@@ -90,8 +90,7 @@ namespace SylaBex.AttendanceClassAccess
 
         public string ToJsonString()
         {
-            string str = JsonConvert.SerializeObject(this);
-            return str;
+            return JsonConvert.SerializeObject(this);
         }
     }
 
@@ -500,8 +499,7 @@ namespace SylaBex.AttendanceClassAccess
 
         public string ToJsonString()
         {
-            string str = JsonConvert.SerializeObject(this);
-            return str;
+            return JsonConvert.SerializeObject(this);
         }
     }
 

@@ -52,8 +52,7 @@ namespace SylaBex.AttendanceClassAccess
             // Operation code 607 on the MC service, with an empty function id.
             string rt = Common.GetWebServiceStr("", "607", sqlStr, ServiceEnum.MC);
 
-            BindList result = Newtonsoft.Json.JsonConvert.DeserializeObject<BindList>(rt);
-            return result;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<BindList>(rt);
         }
 
         public static BindItem RetrieveBindItem_MC(string tableName,
@@ -216,8 +215,7 @@ namespace SylaBex.AttendanceClassAccess
                 sqlQuery.AddColumn(columns);
 
 
-            QueryData result = RetrieveQueryData(sqlQuery, serviceType);
-            return result;
+            return RetrieveQueryData(sqlQuery, serviceType);
         }
 
         /// <summary>
@@ -261,8 +259,7 @@ namespace SylaBex.AttendanceClassAccess
                 sqlQuery.AddColumn(columns);
 
 
-            QueryData result = RetrieveQueryData(sqlQuery,serviceType);
-            return result;
+            return RetrieveQueryData(sqlQuery,serviceType);
         }
 
         public static QueryData RetrieveQueryData(SqlQuery sqlQuery)
@@ -351,8 +348,7 @@ namespace SylaBex.AttendanceClassAccess
             dic.Add("content", optTableList);
 
             string rt = Common.GetWebServiceStr(funcID, "2024", dic, serviceType);
-            ReturnTableList result = Newtonsoft.Json.JsonConvert.DeserializeObject<ReturnTableList>(rt);
-            return result;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<ReturnTableList>(rt);
         }  
     }
 }

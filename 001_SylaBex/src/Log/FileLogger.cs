@@ -39,7 +39,7 @@ namespace SylaBex.Log
             {
                 // The file is named by the current date on every write, so entries move to a new
                 // yyyy-MM-dd.log file after midnight without a restart.
-                String tmpPath = Path.Combine(_dirName, DateTime.Now.ToString("yyyy-MM-dd") + ".log"); ;
+                String tmpPath = Path.Combine(_dirName, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
                 logwriter = File.AppendText(tmpPath);
                 isReady = true;
             }

@@ -189,7 +189,7 @@ namespace SylaBex.Attendance.Screen.View {
                 tmr.Stop();
                 btnLogin.Text = "登陆中...";
                 btnLogin.Enabled = false;
-                IAsyncResult iar = saveAddress.BeginInvoke(address, new AsyncCallback(this.OnSaveAttAddressComplete), saveAddress);
+                saveAddress.BeginInvoke(address, new AsyncCallback(this.OnSaveAttAddressComplete), saveAddress);
             }
         }
 

@@ -171,8 +171,7 @@ namespace SylaBex.Attendance.Screen.View {
             var photo = card.ContainsKey("Photo") ? card["Photo"].ToString() : "";
             var className = card.ContainsKey("ClassName") ? card["ClassName"].ToString() : "";
 
-            var speechMessage = string.Format("{0}", name);
-            SpeechQueue.Instance.Push(speechMessage);
+            SpeechQueue.Instance.Push(name);
             SylaBex.AttendanceClassAccess.LogMgr.Instance.Error("", string.Format("{0}消息到达", DateTime.Now.ToString()));
 
             DateTime? time = null;
@@ -185,7 +184,7 @@ namespace SylaBex.Attendance.Screen.View {
             if (control is Controls.DeviceControl) {
                 var deviceControl = control as Controls.DeviceControl;
                 deviceControl.InvokeRequire(() => {
-                    deviceControl.DisplayText = speechMessage;
+                    deviceControl.DisplayText = name;
                     deviceControl.DisplayClassName = className;
                     deviceControl.DisplayPhoto = photo;
                 });
