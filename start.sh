@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build SylaBex.sln -nologo -v q
-OUT=003_SylaBexAttendanceClassAccess/bin/Debug/net48
+OUT=SylaBexAttendanceClassAccess/bin/Debug/net48
 # Mono names a process after the runtime binary; a copy named after the program lets its
 # one-instance check find a running copy.
 cp "$(command -v mono)" "$OUT/SylaBexAttendanceClassAccess"
